@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class brk_heart : MonoBehaviour
+{
+    /// <summary>
+    /// Spawns at the right edge, x 15, at a random height between -20 and 20.
+    /// </summary>
+    void Start()
+    {
+        float x = 15.0f;
+        float y = Random.Range(-20.0f,20.0f);
+        transform.position = new Vector3(x,y,0.0f);
+    }
+
+    void Update()
+    {
+        // Moves per frame, not per second, so speed depends on frame rate.
+        transform.position += new Vector3(-0.65f, 0.0f, 0.0f);
+        if(transform.position.x < -16.0f)
+        {
+            Destroy(this.gameObject);
+        }
+    }
+}
