@@ -1,4 +1,4 @@
-// The start: builds the scenes that the editor would hold, and feeds mouse and clicks from standard input.
+// The start: builds the scenes and feeds mouse and clicks from standard input.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -15,8 +15,8 @@ public class brk_heart : MonoBehaviour
 
     void Update()
     {
-        // Moves per frame, not per second, so speed depends on frame rate.
-        transform.position += new Vector3(-0.65f, 0.0f, 0.0f);
+        // 39 units a second of game time.
+        transform.position += new Vector3(-39f * Time.deltaTime, 0.0f, 0.0f);
         if(transform.position.x < -16.0f)
         {
             Destroy(this.gameObject);

@@ -13,8 +13,8 @@ public class heart : MonoBehaviour
 
     void Update()
     {
-        // Fixed step per frame; despawns once past x -16.
-        transform.position += new Vector3(-0.5f, 0.0f, 0.0f);
+        // 30 units a second of game time; despawns past x -16.
+        transform.position += new Vector3(-30f * Time.deltaTime, 0.0f, 0.0f);
         if(transform.position.x < -16.0f)
         {
             Destroy(this.gameObject);

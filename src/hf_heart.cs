@@ -13,8 +13,8 @@ public class hf_heart : MonoBehaviour
 
     void Update()
     {
-        // Per-frame step of 0.55, between the heart and brk_heart speeds.
-        transform.position += new Vector3(-0.55f, 0.0f, 0.0f);
+        // 33 units a second, between the heart and brk_heart speeds.
+        transform.position += new Vector3(-33f * Time.deltaTime, 0.0f, 0.0f);
         if(transform.position.x < -16.0f)
         {
             Destroy(this.gameObject);

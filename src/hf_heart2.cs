@@ -13,8 +13,8 @@ public class hf_heart2 : MonoBehaviour
 
     void Update()
     {
-        // Per-frame step of 0.6; removed once past x -16.
-        transform.position += new Vector3(-0.6f, 0.0f, 0.0f);
+        // 36 units a second; removed once past x -16.
+        transform.position += new Vector3(-36f * Time.deltaTime, 0.0f, 0.0f);
         if(transform.position.x < -16.0f)
         {
             Destroy(this.gameObject);

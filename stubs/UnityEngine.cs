@@ -78,12 +78,12 @@ public static class Random
 
 public static class Time
 {
-    public static float timeScale = 1f;
+    public static float timeScale = 1f, deltaTime;
 }
 
 public static class Engine
 {
-    // The build settings: scene names and the code that makes each scene.
+    // The build settings: each scene's name and maker.
     public static Dictionary<string, Func<GameObject[]>> scenes = new();
     public static string scene;
     public static List<GameObject> objects = new();
@@ -102,12 +102,13 @@ public static class Engine
         foreach (var o in scenes[name]()) Add(o);
     }
 
-    // Timers, then Start and Update, then triggers; an object destroyed meanwhile is skipped.
+    // Timers, then Start and Update, then triggers; destroyed objects are skipped.
     public static void Frame(float deltaTime)
     {
+        Time.deltaTime = deltaTime * Time.timeScale;
         foreach (var b in Scripts())
         {
-            foreach (var t in b.timers) for (t.Value[0] -= deltaTime * Time.timeScale; t.Value[0] <= 0; t.Value[0] += t.Value[1]) b.Call(t.Key);
+            foreach (var t in b.timers) for (t.Value[0] -= Time.deltaTime; t.Value[0] <= 0; t.Value[0] += t.Value[1]) b.Call(t.Key);
         }
         foreach (var b in Scripts())
         {

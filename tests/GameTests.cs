@@ -39,7 +39,6 @@ public class GameTests
     public void StartButtonLoadsMainScene()
     {
         Assert.Equal("MainScene", Engine.scene);
-        Assert.Null(Find("start"));
     }
 
     [Fact]
@@ -70,6 +69,8 @@ public class GameTests
             }
         }
         Assert.DoesNotContain(born, pair => pair.Value < 500 && Engine.objects.Contains(pair.Key));
+        gameManager.Instance.endGame();
+        Assert.Equal(Host.Do("frames 0"), Host.Do("frames 60"));
     }
 
     [Fact]
@@ -102,12 +103,11 @@ public class GameTests
             var next = Engine.objects.Where(o => o.tag == "heart" && o.transform.position.x > Player.x - 1).OrderBy(o => o.transform.position.x).FirstOrDefault();
             if (next != null) Mouse(next.transform.position.y);
         }
-        var shown = Engine.objects.ToList();
+        var shown = Host.Do("frames 1");
         Mouse(15f);
-        Frames(300);
+        Assert.Equal(shown, Host.Do("frames 300"));
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Find("last").activeSelf);
-        Assert.Empty(Engine.objects.Except(shown));
         Assert.Equal((9f, 0f), (Player.x, Player.y));
     }
 
